@@ -22,6 +22,7 @@ namespace Project1.Controllers
         public
         void List()
         {
+            PropertyBag["products"] = Project1.Models.Product.FindAll();
 }
     }
 

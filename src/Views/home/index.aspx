@@ -1,0 +1,1 @@
+<%@ Page %>Server time: <%: Context.Items["now"] %>

@@ -1,0 +1,3 @@
+<%@ Page %><html><body><h1>Project1</h1>
+<% Server.Execute((string)Context.Items["view"]); %>
+</body></html>

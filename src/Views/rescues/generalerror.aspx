@@ -1,0 +1,1 @@
+<%@ Page %>An error happened: <%: ((Exception)Context.Items["exception"]).Message %>
