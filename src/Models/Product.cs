@@ -91,7 +91,7 @@ namespace Project1.Models
         static Product FindById(System.Int32 id)
         {
             // Looks up by the ProductID key; the base call is used without its throw-on-missing
-            // flag, so check how it treats an absent id.
+            // flag, so an absent id throws.
             return ((Product)(Castle.ActiveRecord.ActiveRecordBase.FindByPrimaryKey(typeof(Product), id)));
         }
     }
